@@ -1,4 +1,3 @@
-using AttributeBox;
 using Il2CppInterop.Runtime;
 using Il2CppInterop.Runtime.InteropTypes.Arrays;
 using Xunit;
