@@ -29,7 +29,8 @@ namespace Il2CppInterop.Runtime
 
         private delegate void Method(nint obj, void** param);
 
-        private static int StringChars => 2 * sizeof(nint) + sizeof(int);
+        // Every object, string and array starts with a header of two pointers: class and monitor.
+        private static int Header => 2 * sizeof(nint);
 
         public static nint GetIl2CppClass(string assembly, string nameSpace, string name) => Classes.GetValueOrDefault((assembly, nameSpace, name));
 
@@ -60,7 +61,7 @@ namespace Il2CppInterop.Runtime
         public static nint Il2CppObjectBaseToPtrNotNull(Il2CppObjectBase obj) => obj.Pointer;
 
         /// <summary>
-        /// A native string is a header of two pointers, an int length, then the UTF-16 chars.
+        /// A native string is a header, an int length, then the UTF-16 chars.
         /// </summary>
         public static nint ManagedStringToIl2Cpp(string value)
         {
@@ -68,13 +69,13 @@ namespace Il2CppInterop.Runtime
             {
                 return 0;
             }
-            nint str = Alloc(StringChars + 2 * value.Length);
-            *(int*)(str + StringChars - sizeof(int)) = value.Length;
-            value.CopyTo(new Span<char>((void*)(str + StringChars), value.Length));
+            nint str = Alloc(Header + sizeof(int) + 2 * value.Length);
+            *(int*)(str + Header) = value.Length;
+            value.CopyTo(new Span<char>((void*)(str + Header + sizeof(int)), value.Length));
             return str;
         }
 
-        public static string Il2CppStringToManaged(nint str) => str == 0 ? null : new string((char*)(str + StringChars), 0, *(int*)(str + StringChars - sizeof(int)));
+        public static string Il2CppStringToManaged(nint str) => str == 0 ? null : new string((char*)(str + Header + sizeof(int)), 0, *(int*)(str + Header));
 
         internal static nint Alloc(int size) => (nint)NativeMemory.AllocZeroed((nuint)size);
 
@@ -84,7 +85,7 @@ namespace Il2CppInterop.Runtime
 
         private sealed class Class
         {
-            public int Size = 2 * sizeof(nint);
+            public int Size = Header;
             public readonly Dictionary<string, nint> Fields = new();
             public readonly Dictionary<int, nint> Methods = new();
         }
